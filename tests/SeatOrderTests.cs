@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -173,7 +172,7 @@ namespace WindowsFormsApplication1.Tests
                     Ctl<ComboBox>(f, "CmbTableCol").SelectedIndex = 2;
                     Ctl<ListBox>(f, "listAll").SelectedIndex = 0;
                     Press(f, "BtnSet");
-                    Assert.Equal(0, Ctl<ListBox>(f, "listAll").Items.Count);
+                    Assert.Empty(Ctl<ListBox>(f, "listAll").Items);
                     Ctl<TextBox>(f, "txtTableName").Text = "梅";
                     Ctl<ComboBox>(f, "CmbTableCol").SelectedIndex = 0;
                     Call(f, "CmbTableCol_SelectionChangeCommitted", null, EventArgs.Empty);
@@ -285,7 +284,7 @@ namespace WindowsFormsApplication1.Tests
             Set(lcMain, "gsPlace", "迎賓館");
             lcMain.Show();
             Drive(lcMain.Close, f => f.DialogResult = DialogResult.Yes);
-            Assert.Equal("FileName," + lcFile, File.ReadAllLines("SeatOrder.ini").Single().TrimStart('\uFEFF'));
+            Assert.Equal("FileName," + lcFile, File.ReadAllLines("SeatOrder.ini").Single());
             Assert.Contains("Place,迎賓館", File.ReadAllLines(lcFile));
         }
 
