@@ -263,7 +263,6 @@ namespace WindowsFormsApplication1
             public override string Text
             {
                 get { return Value.ToString(CustomFormat); }
-                set { base.Text = value; }
             }
         }
     }
