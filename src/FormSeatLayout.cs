@@ -969,11 +969,10 @@ namespace WindowsFormsApplication1
 
             for (j = 0; j < gtSeat.iRowsTableNum; j++)
             {
-                // A column count below 1 becomes 1. The upper-bound test reads iColsTableNum,
-                // which was just allocated and is still 0.
+                // A column count below 1 becomes 1, and one above iColMaxNum becomes iColMaxNum.
                 if (gtSeatIf.uiTableColsNum[j] < 1)     // 下限矯正
                     gtSeat.iColsTableNum[j] = 1;
-                else if (gtSeat.iColsTableNum[j] > gtSeat.iColMaxNum) // 上限矯正
+                else if (gtSeatIf.uiTableColsNum[j] > gtSeat.iColMaxNum) // 上限矯正
                     gtSeat.iColsTableNum[j] = gtSeat.iColMaxNum;
                 else
                     gtSeat.iColsTableNum[j] = (int)gtSeatIf.uiTableColsNum[j];
@@ -1017,12 +1016,10 @@ namespace WindowsFormsApplication1
 
              //テーブルの幅
             trackBarNames.Minimum = 0;
+            gtSeat.iTableWidth = (int)gtSeatIf.uiTableWidth;
             if (trackBarNames.Maximum < gtSeat.iTableWidth)
                 gtSeat.iTableWidth = trackBarNames.Maximum;
 
-            // The saved width then overwrites the clamped value. The trackbar range is 0..4, and
-            // assigning a larger value to Value raises an exception.
-            gtSeat.iTableWidth = (int)gtSeatIf.uiTableWidth;
             trackBarNames.Value = gtSeat.iTableWidth;
 
         }

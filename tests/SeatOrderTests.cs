@@ -275,6 +275,18 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
+        public void SeatLayoutClampsTooManyTablesAndTooWideSpacingFromAFile()
+        {
+            File.WriteAllText("in.csv", Csv.Replace("Col,3,2", "Col,12,2").Replace("TableWidth,2", "TableWidth,9"));
+            var lcMain = new FormMain();
+            Assert.True((bool)Call(lcMain, "LoadData", "in.csv"));
+            Drive(() => Click(lcMain, "BtnSeatLayout_Click"), f => Press(f, "BtnBack"));
+            Assert.Equal(new uint[] { 10, 2 }, SeatIf(lcMain).uiTableColsNum);
+            Assert.Equal(4u, SeatIf(lcMain).uiTableWidth);
+            lcMain.Dispose();
+        }
+
+        [Fact]
         public void CloseWritesTheIniFileAndOverwritesTheChartWhenAsked()
         {
             var lcMain = Loaded();
