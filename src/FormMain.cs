@@ -535,9 +535,10 @@ namespace WindowsFormsApplication1
                     }
                     lcString += ",";
                 }
-                lcString += galSeatId[liWorkIdx].ToString();
+                //席レイアウト画面を開く前に追加されたゲストは未割り当て
+                lcString += (liWorkIdx < galSeatId.Count ? galSeatId[liWorkIdx] : 0xffff).ToString();
                 lcString += ",";
-                lcString += galSeatIdx[liWorkIdx].ToString();
+                lcString += (liWorkIdx < galSeatIdx.Count ? galSeatIdx[liWorkIdx] : 0xffff).ToString();
                 lcFile.WriteLine(lcString);
             }
             lcFile.Close();

@@ -1104,6 +1104,7 @@ namespace WindowsFormsApplication1
                 {
                     CmbSelectLine.SelectedIndex = CmbHeight.SelectedIndex;
                     CmbTableRow.SelectedIndex = CmbHeight.SelectedIndex;
+                    selectIndex = CmbHeight.SelectedIndex;
                 }
 
                 // The old count is updated only after the combos and the table data have been
@@ -1199,6 +1200,7 @@ namespace WindowsFormsApplication1
             for (i = 0; i < gtSeat.dsNames.Tables[0].Rows.Count; i++)
             {
                 sList = "";
+                bSpace = false;
                 // A name is joined from up to three columns, with DBNull values skipped. A space
                 // is added only after the first column was present.
                 if (gtSeat.dsNames.Tables[0].Rows[i][0] != System.DBNull.Value)
@@ -1767,11 +1769,11 @@ namespace WindowsFormsApplication1
                 indexS = 1;
             }
             // The family-name font shrinks as the longer family name grows. For a 605-pixel short
-            // side and 3 characters, 605 / 35 / 3 = 5 pixels. A name of length 0 would divide by
-            // zero.
+            // side and 3 characters, 605 / 35 / 3 = 5 pixels. Empty names count as one character.
+            if (iMlcount == 0) iMlcount = 1;
             iScalar = iT / 35 / iMlcount;
             fntG = new Font(TxtFontName.Font.FontFamily, iScalar, TxtFontName.Font.Style, GraphicsUnit.Pixel);   // フォント取得
-            sizeC = TextRenderer.MeasureText(g, gtSeat.sBride[0, indexS], fntG);
+            sizeC = TextRenderer.MeasureText(g, gtSeat.sBride[indexS, 0], fntG);
             g.DrawString(gtSeat.sBride[0, 0] + "家", fntG, brushT, iPeWidth, iTYh);
             g.DrawString(gtSeat.sBride[1, 0] + "家", fntG, brushT, iPeWidth, iTYh + sizeC.Height + sizeC.Height / 2);
             fntG.Dispose();
@@ -1890,6 +1892,7 @@ namespace WindowsFormsApplication1
             iPlacePoint[0] = iClearPoint[0];
             iPlacePoint[1] = iClearPoint[1] + sizeB.Height;
             g.DrawString(gtSeat.sPlace, fnt, brushPalce, iPlacePoint[0], iPlacePoint[1]); // 2010/11/03 変更
+            brushPalce.Dispose();
 
             //高砂テーブル描画
             SolidBrush brushL = new SolidBrush(gtSeat.clLeadColor); // 2011/09/24 追加
@@ -1965,7 +1968,9 @@ namespace WindowsFormsApplication1
                         if ((i == iTablePoint[0]) && (j == iTablePoint[1]))
                         {
                             SolidBrush brushListG = new SolidBrush(Color.FromArgb(192, (gtSeat.clGuestColor.R ^ 255), (gtSeat.clGuestColor.G ^ 255), (gtSeat.clGuestColor.B ^ 255)));
-                            g.DrawString("★", new Font("ＭＳ 明朝", iTableSize[1]), brushListG, iPos, iTX);
+                            Font fntStar = new Font("ＭＳ 明朝", iTableSize[1]);
+                            g.DrawString("★", fntStar, brushListG, iPos, iTX);
+                            fntStar.Dispose();
                             brushListG.Dispose();
                         }
                     }
@@ -2027,6 +2032,9 @@ namespace WindowsFormsApplication1
                 fntSt.Dispose();
                 brushStatic.Dispose();
             }
+            fnt.Dispose();
+            fntL.Dispose();
+            stringf.Dispose();
 
             g.Dispose();
 

@@ -158,6 +158,11 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(2, lcNames.Tables[0].Rows.Count);
             Assert.Equal(new object[] { "鈴木", "一朗", "様" }, lcNames.Tables[0].Rows[0].ItemArray);
             Assert.Equal(new object[] { "田中", "三奈", "様" }, lcNames.Tables[0].Rows[1].ItemArray);
+
+            // 席レイアウトを開く前に保存しても、追加したゲストは未割り当てで書かれる
+            Set(lcMain, "gsDataFileName", "out.csv");
+            Click(lcMain, "BtnSaveRewrite_Click");
+            Assert.Contains("Guest,田中,三奈,様,65535,65535", File.ReadAllLines("out.csv"));
             lcMain.Dispose();
         }
 
@@ -275,9 +280,10 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void SeatLayoutClampsTooManyTablesAndTooWideSpacingFromAFile()
+        public void SeatLayoutClampsTooManyTablesAndTooWideSpacingAndDrawsBlankFamilyNamesFromAFile()
         {
-            File.WriteAllText("in.csv", Csv.Replace("Col,3,2", "Col,12,2").Replace("TableWidth,2", "TableWidth,9"));
+            File.WriteAllText("in.csv", Csv.Replace("Col,3,2", "Col,12,2").Replace("TableWidth,2", "TableWidth,9")
+                .Replace("Groom,山田", "Groom,").Replace("Bride,佐藤", "Bride,"));
             var lcMain = new FormMain();
             Assert.True((bool)Call(lcMain, "LoadData", "in.csv"));
             Drive(() => Click(lcMain, "BtnSeatLayout_Click"), f => Press(f, "BtnBack"));
